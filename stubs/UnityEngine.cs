@@ -101,7 +101,7 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static string persistentDataPath = AppContext.BaseDirectory;
+        public static string persistentDataPath = Path.TrimEndingDirectorySeparator(AppContext.BaseDirectory);
     }
 
     public static class PlayerPrefs
