@@ -34,8 +34,8 @@ public class GameController_CS : MonoBehaviour
 
     void Start()
     {
-        // Resumes one above the last saved target.
-        timeToPress = PlayerPrefs.GetInt("top") + 1;
+        // Resumes one above the last saved target; with nothing saved (-1) it starts at timeToPressStart.
+        timeToPress = PlayerPrefs.GetInt("top", -1) + 1;
         if (timeToPress == 0)
         {
             timeToPress = timeToPressStart;
@@ -273,7 +273,7 @@ public class GameController_CS : MonoBehaviour
 
     public void OnSharePressed()
     {
-        
+        ShareScreenshotWithText();
     }
 
 
