@@ -281,18 +281,18 @@ public class GameController_CS : MonoBehaviour
     {
         // Any earlier capture is deleted first so that delayedShare waits for the new screenshot
         // instead of finding the old file at once.
-        string screenShotURL = Application.persistentDataPath + "/" + "PumpItUp.png";
+        string screenShotPath = Application.persistentDataPath + "/" + "PumpItUp.png";
 
-        if (System.IO.File.Exists(screenShotURL))
+        if (System.IO.File.Exists(screenShotPath))
         {
-            System.IO.File.Delete(screenShotURL);
+            System.IO.File.Delete(screenShotPath);
         }
         string shareMessage = "Beat me on Pump It Up!\n";
         shareMessage += "https://play.google.com/store/apps/details?id=com.cyrevel.pumpitup";
         ScreenCapture.CaptureScreenshot("PumpItUp.png");
         
 
-        StartCoroutine(delayedShare(screenShotURL, shareMessage));
+        StartCoroutine(delayedShare(screenShotPath, shareMessage));
     }
 
     /// <summary>
